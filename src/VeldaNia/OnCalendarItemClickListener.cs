@@ -1,0 +1,7 @@
+namespace VeldaNia
+{
+	public interface OnCalendarItemClickListener
+	{
+		void OnCalendarItemClick(CalendarItem calItem);
+	}
+}

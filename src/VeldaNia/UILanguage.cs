@@ -1,0 +1,9 @@
+namespace VeldaNia
+{
+	public enum UILanguage
+	{
+		English = 0,
+		Chinese_tradition = 1,
+		Japanese = 2,
+	}
+}
