@@ -166,7 +166,7 @@ namespace VeldaNia
 				{
 					long createDate = eventModel.CreateDate;
 					DateTime dateTime = CalendarUtil.GetInstance().GetDateTimeForSpecialCreateDate(createDate);
-					string keySpecialCreateDate = dateTime.Year.ToString() + dateTime.Month.ToString() + dateTime.Day.ToString();
+					string keySpecialCreateDate = dateTime.Year.ToString() + "-" + dateTime.Month.ToString() + "-" + dateTime.Day.ToString();
 					if(resultDic.ContainsKey(keySpecialCreateDate))
 					{
 						int value = resultDic[keySpecialCreateDate];

@@ -201,7 +201,7 @@ namespace VeldaNia
 			for (int m = month1;m <= month2;m ++){
 				i += Nummonth(m, b);
 			}
-			i = i + day -1;
+			i = (year >= YEAR) ? i + day - 1 : i - day + 1;
 			int result;
 			if (year >= YEAR){
 				result = (i + 6) % 7;
@@ -280,7 +280,9 @@ namespace VeldaNia
 		
 		public int GetCalendarIndexByDateTime (DateTime dtMonth, DateTime selectDTTime)
 		{
-			return -1;
+			DateTime firstDisplayDay = GetFirstDisplayDayDateTimeByMonth (new DateTime (dtMonth.Year, dtMonth.Month, 1));
+			int index = (selectDTTime.Date - firstDisplayDay).Days;
+			return (index >= 0 && index < 6 * 7) ? index : -1;
 		}
 	}
 }

@@ -10,13 +10,13 @@ namespace VeldaNia
 			// UILanguage.English
 			new string[] {
 				"January",//Month 1
-				"Febuary",//Month 2
+				"February",//Month 2
 				"March",//Month 3
 				"April",//Month 4
 				"May",//Month 5
 				"June",//Month 6
 				"July",//Month 7
-				"Augest",//Month 8
+				"August",//Month 8
 				"September",//Month 9
 				"October",//Month 10
 				"November",//Month 11

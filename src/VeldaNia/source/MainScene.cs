@@ -588,7 +588,7 @@ namespace VeldaNia
 				int currentyear = calModel.CurrDateTime.Year;
 				int currentmonth = calModel.CurrDateTime.Month;
 				int currentday = calModel.CurrDateTime.Day;
-				string key = "" + currentyear+currentmonth+currentday;
+				string key = "" + currentyear+"-"+currentmonth+"-"+currentday;
 				if(nums.ContainsKey(key)){
 					calModel.EventNum = nums[key];
 				}else{
@@ -604,7 +604,7 @@ namespace VeldaNia
 				int currentyear = calModel.CurrDateTime.Year;
 				int currentmonth = calModel.CurrDateTime.Month;
 				int currentday = calModel.CurrDateTime.Day;
-				string key = "" + currentyear+currentmonth+currentday;
+				string key = "" + currentyear+"-"+currentmonth+"-"+currentday;
 				if(nums.ContainsKey(key)){
 					calModel.EventNum = nums[key];
 				}else{
@@ -623,7 +623,7 @@ namespace VeldaNia
 				int currentyear = calModel.CurrDateTime.Year;
 				int currentmonth = calModel.CurrDateTime.Month;
 				int currentday = calModel.CurrDateTime.Day;
-				string key = "" + currentyear+currentmonth+currentday;
+				string key = "" + currentyear+"-"+currentmonth+"-"+currentday;
 				if(nums.ContainsKey(key)){
 					calModel.EventNum = nums[key];
 				}else{
