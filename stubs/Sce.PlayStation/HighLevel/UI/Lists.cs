@@ -35,8 +35,7 @@ namespace Sce.PlayStation.HighLevel.UI
 
 		public ListPanelItem GetListItem(int index)
 		{
-			List<Widget> items = Children;
-			return index >= 0 && index < items.Count ? (ListPanelItem)items[index] : null;
+			return index >= 0 && index < Children.Count ? (ListPanelItem)Children[index] : null;
 		}
 
 		// What the items are made from, and how many: when it changes they are made again.
