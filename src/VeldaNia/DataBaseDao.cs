@@ -96,6 +96,7 @@ namespace VeldaNia
 				List<EventModel> origList = new List<EventModel>();
 				IEnumerable<EventModel> result = session.All<EventModel>();
 				if (null != result) origList.AddRange(result);
+				origList.RemoveAll(model => model.IsDeleteMarked);
 				if(origList.Count > offset)
 				{
 					for(int i = offset; i < origList.Count; i++)

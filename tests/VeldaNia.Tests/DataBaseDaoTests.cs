@@ -16,7 +16,7 @@ namespace VeldaNia.Tests
 		}
 
 		[Fact]
-		public void GetEventListSkipsDeletedEventsAndStopsAtCount()
+		public void GetEventListPagesOverTheEventsThatAreNotDeleted()
 		{
 			foreach (string content in new[] { "a", "b", "c", "d" })
 			{
@@ -25,8 +25,8 @@ namespace VeldaNia.Tests
 			dao.RemoveEventById(dao.GetEventById(2));
 
 			Assert.Equal(new[] { "a", "c" }, dao.GetEventList(0, 2).Select(model => model.Content));
-			Assert.Equal(new[] { "c", "d" }, dao.GetEventList(2, 10).Select(model => model.Content));
-			Assert.Empty(dao.GetEventList(4, 10));
+			Assert.Equal(new[] { "d" }, dao.GetEventList(2, 10).Select(model => model.Content));
+			Assert.Empty(dao.GetEventList(3, 10));
 		}
 
 		[Fact]

@@ -471,23 +471,23 @@ namespace VeldaNia
 			//下一个月
 			this.Button_next.ButtonAction += delegate (object sender, TouchEventArgs e) {
 				DateTime next = currntCalDateTime.AddMonths(1);
+				this.DTCurrMonth = next;
 				initCalListByDate(next.Year,next.Month);
 				GridListPanel_calendar.ItemCount = calList.Count;
 				for(int i = 0 ; i < calList.Count; i++){
 					CalendarItemUpdater(GridListPanel_calendar.GetListItem(i));
 				}
-				this.DTCurrMonth = next;
 	        };
 			
 			//上一个月
 			this.Button_prev.ButtonAction += delegate (object sender, TouchEventArgs e) {
 				DateTime prev = currntCalDateTime.AddMonths(-1);
+				this.DTCurrMonth = prev;
 				initCalListByDate(prev.Year,prev.Month);
 				GridListPanel_calendar.ItemCount = calList.Count;
 				for(int i = 0 ; i < calList.Count; i++){
 					CalendarItemUpdater(GridListPanel_calendar.GetListItem(i));
 				}
-				this.DTCurrMonth = prev;
 	        };
 
 	     	//初始化日历控件和事件控件
