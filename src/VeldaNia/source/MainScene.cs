@@ -428,7 +428,7 @@ namespace VeldaNia
 		}
 		private LayoutOrientation _currentLayoutOrientation;
 		
-		const int MAX_CALENDAR_COUNT = 6 * (7);//42
+		const int MAX_CALENDAR_COUNT = 6 * 7;//42
 
 		private ImageAsset calendarItemFocusImage = new ImageAsset("/Application/assets/veldania_item_press_bg.png");//日历条目的选中状态图片
 
@@ -540,7 +540,7 @@ namespace VeldaNia
 			
 			//适应Screen控件
 			int width = AppMain.graphics.Screen.Width;//同时检查Landscape和Portrait以及其他设备上的特殊处理
-			float adaptWidthFromScreen = ((float)width) / 960.0f * GridListPanel_calendar.Width;
+			float adaptWidthFromScreen = width / 960.0f * GridListPanel_calendar.Width;
 			
 			this.GridListPanel_calendar.ItemWidth = (int)((adaptWidthFromScreen - GridListPanel_calendar.ItemHorizontalGap * 8) / 7);
 			if (width == 800){//PSP3000模拟器特殊处理
