@@ -149,12 +149,12 @@ namespace VeldaNia
 			return (year % 4 == 0 && year % 100 != 0) || (year % 400 == 0);
 		}
 		
-		public static int Nummonth(int month, bool b){
+		public static int Nummonth(int month, bool isLeap){
 			int i;
-			if (month == 2 && b){
+			if (month == 2 && isLeap){
 				i = 29;
 			}
-			else if(month==2 && !b){
+			else if(month==2 && !isLeap){
 				i = 28;
 			}else switch (month){
 				case 1:
@@ -173,7 +173,7 @@ namespace VeldaNia
 			return i;
 		}
 		
-		public static int Sumdate1(int year,int month,int day){
+		public static int Weekday(int year,int month,int day){
 
 
 			
@@ -189,7 +189,7 @@ namespace VeldaNia
 				month1 = month;
 				month2 = 12;
 			}
-			bool b = Isleap(year);
+			bool isLeap = Isleap(year);
 			int i = 0;
 			for (int a = year2;a < year1;a ++){
 				if (Isleap(a)){
@@ -199,7 +199,7 @@ namespace VeldaNia
 				}
 			}
 			for (int m = month1;m <= month2;m ++){
-				i += Nummonth(m, b);
+				i += Nummonth(m, isLeap);
 			}
 			i = (year >= YEAR) ? i + day - 1 : i - day + 1;
 			int result;
@@ -212,9 +212,9 @@ namespace VeldaNia
 		}
 
 		public static void print(int year,int month){
-			bool b = Isleap(year);
-			int day_sum = Nummonth(month, b);
-			int sefForStart = Sumdate1 (year, month, 1);
+			bool isLeap = Isleap(year);
+			int day_sum = Nummonth(month, isLeap);
+			int firstWeekday = Weekday (year, month, 1);
 
 			Console.WriteLine("{0}年{1}的日历表如下所示：", year, month);
 
@@ -222,14 +222,14 @@ namespace VeldaNia
 
 			Console.WriteLine(" 日 一 二 三 四 五 六");
 
-			for (int i = 0; i < sefForStart; i++)
+			for (int i = 0; i < firstWeekday; i++)
 			{
 				Console.Write("   ");
 			}
 
 			for (int d = 1; d <= 9; d++)
 			{
-				int week = (sefForStart + d - 1) % 7;
+				int week = (firstWeekday + d - 1) % 7;
 				if (week == 6)
 				{
 					Console.WriteLine("  {0}", d);
@@ -242,7 +242,7 @@ namespace VeldaNia
 
 			for (int i = 10; i <= day_sum; i++)
 			{
-				int j = (sefForStart + i - 1) % 7;
+				int j = (firstWeekday + i - 1) % 7;
 				if (j == 6)
 				{
 					Console.WriteLine(" {0}", i);

@@ -20,11 +20,11 @@ namespace VeldaNia.Tests
 		}
 
 		[Fact]
-		public void Sumdate1GivesTheWeekdayOfEveryDayBeforeAndAfter2000()
+		public void WeekdayIsRightForEveryDayBeforeAndAfter2000()
 		{
 			for (DateTime day = new DateTime(1990, 1, 1); day.Year < 2010; day = day.AddDays(1))
 			{
-				Assert.True((int)day.DayOfWeek == CalendarUtil.Sumdate1(day.Year, day.Month, day.Day), day.ToString("yyyy-MM-dd"));
+				Assert.True((int)day.DayOfWeek == CalendarUtil.Weekday(day.Year, day.Month, day.Day), day.ToString("yyyy-MM-dd"));
 			}
 		}
 

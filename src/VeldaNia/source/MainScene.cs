@@ -458,9 +458,9 @@ namespace VeldaNia
 				{
 					UISystem.PushScene(new EventScene(){ MainScene = this, CurrDateTime = this.selectDateTime, OperType = EventScene.OperationType.Add});
 				}
-				catch (Exception ex2)
+				catch (Exception ex)
 				{
-	                Console.WriteLine ("btn add Event Exception:" + ex2.ToString ());        
+	                Console.WriteLine ("btn add Event Exception:" + ex.ToString ());        
 				}
 				finally {
 					this.Button_add.Enabled = true;
@@ -574,7 +574,7 @@ namespace VeldaNia
 			calList.Clear();
 			bool isleap = CalendarUtil.Isleap(year);//闰年
 			int nummonth = CalendarUtil.Nummonth(month, isleap);
-			int sumdate = CalendarUtil.Sumdate1(year,month,1);
+			int firstWeekday = CalendarUtil.Weekday(year,month,1);
 			DateTime dateTmp = new DateTime(year,month,1);
 			
 			
@@ -582,9 +582,9 @@ namespace VeldaNia
 			Dictionary<string,int> nums = DataBaseDao.GetInstance().GetEventNumDicForAll();
 			
 			//上个月
-			for(int i = 0 ; i < sumdate ; i ++){
+			for(int i = 0 ; i < firstWeekday ; i ++){
 				CalendarModel calModel = new CalendarModel();
-				calModel.CurrDateTime = dateTmp.AddDays(-(sumdate-i));
+				calModel.CurrDateTime = dateTmp.AddDays(-(firstWeekday-i));
 				int currentyear = calModel.CurrDateTime.Year;
 				int currentmonth = calModel.CurrDateTime.Month;
 				int currentday = calModel.CurrDateTime.Day;
