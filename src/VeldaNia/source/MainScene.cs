@@ -654,9 +654,8 @@ namespace VeldaNia
 		public void CalendarItemUpdater(ListPanelItem panelItem){
 			if(panelItem != null && panelItem is CalendarItem){
 				CalendarItem calendarItem = panelItem as CalendarItem;
-				DateTime c = dtCurrMonth;
-				calendarItem.Year = c.Year;
-				calendarItem.Month = c.Month;
+				calendarItem.Year = dtCurrMonth.Year;
+				calendarItem.Month = dtCurrMonth.Month;
 				int index = calendarItem.Index;
 				CalendarModel calModel = calList[index];
 				calendarItem.CalModel = calModel;
@@ -693,7 +692,6 @@ namespace VeldaNia
 		/// A <see cref="CalendarItem"/>
 		/// </param>
 		public void OnCalendarItemClick(CalendarItem calItem){
-			int index = calItem.Index;
 			CalendarModel calModel = calItem.CalModel;
 			this.SelectDateTime = calModel.CurrDateTime;
 			
