@@ -102,7 +102,7 @@ namespace VeldaNia
 					for(int i = offset; i < origList.Count; i++)
 					{
 						EventModel model = origList[i];
-						if(!model.IsDeleteMarked) list.Add(model);
+						list.Add(model);
 						if(list.Count >= count )
 						{
 							break;
